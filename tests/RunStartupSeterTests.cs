@@ -26,8 +26,9 @@ public class RunStartupSeterTests
     public void OffKeepsEntryAsFalse()
     {
         new RunStartupSeter("C:\\Tools\\other.exe").setRunStartupStatus(true);
-        new RunStartupSeter("C:\\Tools\\off.exe").setRunStartupStatus(true);
-        new RunStartupSeter("C:\\Tools\\off.exe").setRunStartupStatus(false);
+        RunStartupSeter seter = new RunStartupSeter("C:\\Tools\\off.exe");
+        seter.setRunStartupStatus(true);
+        seter.setRunStartupStatus(false);
         Assert.Equal("False", Read("off.exe"));
         Assert.Equal("C:\\Tools\\other.exe", Read("other.exe"));
     }
