@@ -26,7 +26,7 @@ namespace TskillPlus
             {
                 // Value name is the text after the last backslash, e.g. "C:\Tools\app.exe" gives
                 // "app.exe"; a path without a backslash is used whole.
-                string keyName = path.Substring(path.LastIndexOf("\\") + 1);
+                string valueName = path.Substring(path.LastIndexOf("\\") + 1);
                 key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
                 if (key == null)
                 {
@@ -34,13 +34,13 @@ namespace TskillPlus
                 }
                 if (status == true)
                 {
-                    key.SetValue(keyName, path);
+                    key.SetValue(valueName, path);
                 }
                 else
                 {
                     // The entry is kept rather than deleted; the bool is stored as the string
                     // "False".
-                    key.SetValue(keyName, false);
+                    key.SetValue(valueName, false);
                 }
             }
             catch (Exception ext)
