@@ -43,9 +43,9 @@ namespace TskillPlus
                     key.SetValue(valueName, false);
                 }
             }
-            catch (Exception ext)
+            catch (Exception ex)
             {
-                throw ext;
+                throw ex;
             }
             finally
             {
